@@ -6,7 +6,7 @@ namespace ComManager.Tests
     {
         public Com0ComControllerTests()
         {
-            StandIns.Init();
+            StandIns.Clear();
         }
 
         [Fact]

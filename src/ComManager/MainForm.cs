@@ -542,11 +542,11 @@ namespace ComManager {
 			}
 			portList.Add(((Redirector)senderMenuItem.Tag).Index);
 
-			UpdateStatusLine(string.Format("Removing port {0}...", listBox.SelectedItem.ToString()), true);
+			UpdateStatusLine(string.Format("Removing port {0}...", senderMenuItem.Text), true);
 			var removePortDialog = new RemovePortDialog(portList.ToArray());
 			removePortDialog.ShowDialog(this);
 			removePortDialog.Dispose();
-			UpdateStatusLine(string.Format("Port {0} removed.", listBox.SelectedItem.ToString()));
+			UpdateStatusLine(string.Format("Port {0} removed.", senderMenuItem.Text));
 
 			// update ui
 			SynchListView();
@@ -651,6 +651,7 @@ namespace ComManager {
 
 			activeRedirector.rfc2217Enabled = rfc2217CheckBox.Checked;
 			activeRedirector.reconnectDelay = reconDelayComboBoxHelper.Selected;
+			activeRedirector.keepActiveTime = keepActiveComboBoxHelper.Selected;
 			activeRedirector.operatingMode = modeComboBoxHelper.Selected;
 			activeRedirector.connectMode = connectModeComboBoxHelper.Selected;
 			activeRedirector.connectMap = connectMapComboBoxHelper.Selected;

@@ -398,19 +398,18 @@ namespace ComManager
                     {
                         hub4com.StartInfo.Arguments += string.Format(" --reconnect={0}", reconnectDelay);
                     }
-                    // The telnet options are attached straight after "telnet:" with no space, so
-                    // they become part of that one filter argument. With both set the result is
-                    // "telnet:--keep-active=N--comport=c" with nothing between them.
-                    hub4com.StartInfo.Arguments += " --create-filter=telnet:";
+                    // The telnet options are quoted after "telnet:", so they reach hub4com as one
+                    // filter argument, separated by spaces: "telnet:--keep-active=N --comport=c".
+                    hub4com.StartInfo.Arguments += " --create-filter=telnet:\"";
                     if (keepActiveTime > 0)
                     {
-                        hub4com.StartInfo.Arguments += string.Format("--keep-active={0}", keepActiveTime);
+                        hub4com.StartInfo.Arguments += string.Format("--keep-active={0} ", keepActiveTime);
                     }
                     if (rfc2217Enabled)
                     {
                         hub4com.StartInfo.Arguments += string.Format("--comport=c");
                     }
-                    hub4com.StartInfo.Arguments += " --add-filters=1:telnet";
+                    hub4com.StartInfo.Arguments += "\" --add-filters=1:telnet";
                     hub4com.StartInfo.Arguments += " --use-driver=tcp";
                     hub4com.StartInfo.Arguments += string.Format(" {0}:{1}", peerIpAddress, ipPort);
                     break;
@@ -423,16 +422,16 @@ namespace ComManager
                     hub4com.StartInfo.Arguments += string.Format(" {0}:{1}", peerIpAddress, ipPort);
                     break;
                 case OperatingMode.TELNET_SERVER:
-                    hub4com.StartInfo.Arguments += " --create-filter=telnet:";
+                    hub4com.StartInfo.Arguments += " --create-filter=telnet:\"";
                     if (keepActiveTime > 0)
                     {
-                        hub4com.StartInfo.Arguments += string.Format("--keep-active={0}", keepActiveTime);
+                        hub4com.StartInfo.Arguments += string.Format("--keep-active={0} ", keepActiveTime);
                     }
                     if (rfc2217Enabled)
                     {
                         hub4com.StartInfo.Arguments += string.Format("--comport=s");
                     }
-                    hub4com.StartInfo.Arguments += " --add-filters=1:telnet";
+                    hub4com.StartInfo.Arguments += "\" --add-filters=1:telnet";
                     hub4com.StartInfo.Arguments += " --use-driver=tcp";
                     // Server modes pass only the port, so peerIpAddress is not used by them.
                     hub4com.StartInfo.Arguments += string.Format(" {0}", ipPort);
