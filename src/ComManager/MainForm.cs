@@ -289,6 +289,7 @@ namespace ComManager {
 				tabControl.TabPages.Add(webPage);
 				SynchTabView();
 			}
+			tabControl.TabPages.Add(logPage);
 		}
 
 		/// <summary>

@@ -296,13 +296,13 @@ namespace ComManager
 
         private void SetState(Hub4ComState newState)
         {
-            // The handler runs before the field changes, so during the callback State still holds
-            // the old value; updateStatusHandler is null until Start has run, so calling SetState
+            // The field changes before the handler runs, so a handler that reads State sees the
+            // new value; updateStatusHandler is null until Start has run, so calling SetState
             // earlier throws.
             if (newState != this.state)
             {
-                updateStatusHandler(this, newState);
                 state = newState;
+                updateStatusHandler(this, newState);
             }
         }
 
