@@ -461,6 +461,8 @@ namespace ComManager
             // so that case does not reach the FAILED branch.
             if (hub4com.Start())
             {
+                // The state is set before the output is read, so hub4com's first lines find it.
+                SetState(Hub4ComState.STARTING_HUB4COM);
                 // Both streams must be read asynchronously; otherwise a full output buffer could
                 // stall hub4com.
                 hub4com.BeginOutputReadLine();
@@ -476,7 +478,6 @@ namespace ComManager
                 }
 
                 updateLogHandler(this, string.Format("{0} {1}", PROC_NAME, hub4com.StartInfo.Arguments));
-                SetState(Hub4ComState.STARTING_HUB4COM);
             }
             else
             {
