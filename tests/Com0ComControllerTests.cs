@@ -1,3 +1,4 @@
+using System.Reflection;
 using Xunit;
 
 namespace ComManager.Tests
@@ -12,10 +13,27 @@ namespace ComManager.Tests
         [Fact]
         public void InstallCleansTheNameAndReturnsThePairIndex()
         {
-            int index = Com0ComController.Install("COM 41,");
+            Assert.Equal(0, Com0ComController.Install("COM40"));
+            Assert.Equal(1, Com0ComController.Install("COM 41,"));
             Assert.Contains("COM41", Com0ComController.GetBusyNames());
-            Assert.Contains(string.Format("CNCA{0} PortName=COM41", index), Com0ComController.GetList());
-            Com0ComController.Remove(index);
+            Assert.Contains("CNCA1 PortName=COM41", Com0ComController.GetList());
+        }
+
+        [Fact]
+        public void SetupcFailureIsExecFailedAndNoBusyNames()
+        {
+            Assert.Throws<Com0ComExecFailed>(() => Com0ComController.Remove(7));
+
+            FieldInfo installDir = typeof(Com0ComController).GetField("installDir", BindingFlags.NonPublic | BindingFlags.Static);
+            installDir.SetValue(null, "/nonexistent");
+            try
+            {
+                Assert.Null(Com0ComController.GetBusyNames());
+            }
+            finally
+            {
+                installDir.SetValue(null, null);
+            }
         }
     }
 }
