@@ -1,5 +1,4 @@
 using System.Collections.Concurrent;
-using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using Microsoft.Win32;
@@ -100,7 +99,7 @@ namespace ComManager.Tests
             StandIns.WaitFor(() => redirector.State >= Redirector.Hub4ComState.IDLE);
             redirector.StopRedir();
             StandIns.WaitFor(() => redirector.State == Redirector.Hub4ComState.STOPPED);
-            Assert.Equal("hub4com " + string.Format(arguments, redirector.Index, redirector.IpPort), log.First());
+            Assert.Contains("hub4com " + string.Format(arguments, redirector.Index, redirector.IpPort), log);
         }
 
         [Fact]

@@ -28,7 +28,6 @@ namespace ComManager.Tests
             Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(Dir, "registry"));
             Registry.LocalMachine.CreateSubKey(@"SOFTWARE\com0com").SetValue("Install_Dir", Dir);
             Registry.LocalMachine.CreateSubKey(@"SOFTWARE\alreNix\SeripToolkit").SetValue("hub4comPath", Dir);
-            Com0ComController.SetUpdateLogHandler(text => { });
         }
 
         /// <summary>
@@ -46,6 +45,7 @@ namespace ComManager.Tests
         /// </summary>
         public static void Clear()
         {
+            Com0ComController.SetUpdateLogHandler(text => { });
             Redirector.DoCleanup();
             Redirector.Update();
             foreach (Redirector redirector in Redirector.List.Values)
