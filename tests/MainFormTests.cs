@@ -252,6 +252,7 @@ namespace ComManager.Tests
             StandIns.WaitFor(() => Get<RichTextBox>("logTextBox").Text.Contains("Terminated."));
 
             RichTextBox log = Get<RichTextBox>("logTextBox");
+            Assert.Contains(Get<TabPage>("logPage"), Get<TabControl>("tabControl").TabPages.Cast<TabPage>());
             Assert.Contains("CNCA" + redirector.Index + " PortName=COM5", log.Text);
             Assert.Contains("hub4com  \\\\.\\CNCB" + redirector.Index, log.Text);
             log.Select(log.Text.IndexOf("Open("), 5);
