@@ -74,26 +74,17 @@ namespace ComManager.Tests
             timer.Start();
         }
 
-        private static int FreePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
-        }
-
         [Fact]
         public void StartListsPortsByNumberEndsOrphansAndAutostarts()
         {
             StandIns.NewPort("COM12");
             Redirector saved = StandIns.NewPort("COM3");
             saved.operatingMode = Redirector.OperatingMode.TCP_SERVER;
-            saved.IpPort = FreePort().ToString();
+            saved.IpPort = StandIns.FreePort().ToString();
             saved.autoStart = true;
             saved.SaveSettings();
             Redirector.List.Clear();
-            var orphan = Process.Start(new ProcessStartInfo(Path.Combine(StandIns.Dir, "hub4com.exe"), @"\\.\CNCB0 " + FreePort()) { UseShellExecute = false });
+            var orphan = Process.Start(new ProcessStartInfo(Path.Combine(StandIns.Dir, "hub4com.exe"), @"\\.\CNCB0 " + StandIns.FreePort()) { UseShellExecute = false });
 
             Open();
             Assert.Equal(new[] { "COM3", "COM12" }, ListedPorts());
@@ -313,7 +304,7 @@ namespace ComManager.Tests
         {
             Redirector redirector = StandIns.NewPort("COM5");
             redirector.operatingMode = Redirector.OperatingMode.TCP_SERVER;
-            redirector.IpPort = FreePort().ToString();
+            redirector.IpPort = StandIns.FreePort().ToString();
             Open();
             Call("startButton_Click");
             StandIns.WaitFor(() => redirector.State == Redirector.Hub4ComState.IDLE);

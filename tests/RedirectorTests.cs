@@ -16,15 +16,6 @@ namespace ComManager.Tests
             StandIns.Clear();
         }
 
-        private static int FreePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
-        }
-
         private void Start(Redirector redirector)
         {
             redirector.Start((sender, state) => states.Enqueue(state), (sender, text) => log.Enqueue(text));
@@ -56,7 +47,7 @@ namespace ComManager.Tests
         {
             Redirector redirector = StandIns.NewPort("COM5");
             redirector.operatingMode = Redirector.OperatingMode.TCP_SERVER;
-            redirector.IpPort = FreePort().ToString();
+            redirector.IpPort = StandIns.FreePort().ToString();
             Start(redirector);
             StandIns.WaitFor(() => redirector.State == Redirector.Hub4ComState.IDLE);
             var client = new TcpClient("127.0.0.1", int.Parse(redirector.IpPort));
@@ -94,7 +85,7 @@ namespace ComManager.Tests
             redirector.keepActiveTime = keepActive;
             redirector.rfc2217Enabled = rfc2217;
             redirector.IpAddress = "127.0.0.1";
-            redirector.IpPort = FreePort().ToString();
+            redirector.IpPort = StandIns.FreePort().ToString();
             Start(redirector);
             StandIns.WaitFor(() => redirector.State >= Redirector.Hub4ComState.IDLE);
             redirector.StopRedir();

@@ -1,14 +1,10 @@
-using System;
-using System.Windows.Forms;
-
 namespace ComManager {
-	public partial class CleanupDialog : Form {
+	public class CleanupDialog : ProgressDialog {
 		public CleanupDialog() {
-			InitializeComponent();
+			messageLabel.Text = "Stopping Redirector processes...";
 		}
 
-		private void CleanupDialog_Shown(object sender, EventArgs e) {
-			Application.DoEvents();
+		protected override void Run() {
 			Redirector.DoCleanup();
 			Close();
 		}

@@ -2,17 +2,15 @@ using System;
 using System.Windows.Forms;
 
 namespace ComManager {
-	public partial class InstallPortDialog : Form {
+	public class InstallPortDialog : ProgressDialog {
 		private string portName;
 
 		public InstallPortDialog(string portName) {
-			InitializeComponent();
 			this.portName = portName;
 			messageLabel.Text = string.Format("Creating port {0}...", portName);
 		}
 
-		private void InstallPortDialog_Shown(object sender, EventArgs e) {
-			Application.DoEvents();
+		protected override void Run() {
 			try {
 				Redirector.Install(portName);
 			}

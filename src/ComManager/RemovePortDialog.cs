@@ -1,17 +1,15 @@
-using System;
 using System.Windows.Forms;
 
 namespace ComManager {
-	public partial class RemovePortDialog : Form {
+	public class RemovePortDialog : ProgressDialog {
 		private int[] indexes;
 
 		public RemovePortDialog(int[] indexes) {
-			InitializeComponent();
 			this.indexes = indexes;
+			messageLabel.Text = "Removing ports...";
 		}
 
-		private void RemovePortDialog_Shown(object sender, EventArgs e) {
-			Application.DoEvents();
+		protected override void Run() {
 			try {
 				foreach (int index in indexes) {
 					Redirector.Remove(index);

@@ -1,17 +1,16 @@
-using System;
-using System.Windows.Forms;
-
 namespace ComManager {
-	public partial class StopDialog : Form {
+	/// <summary>
+	/// MainForm closes it when the redirector reaches STOPPED or IDLE.
+	/// </summary>
+	public class StopDialog : ProgressDialog {
 		public Redirector redirector;
 
 		public StopDialog(Redirector redirector) {
-			InitializeComponent();
 			this.redirector = redirector;
 			messageLabel.Text = string.Format("Stopping Redirector {0}...", redirector);
 		}
 
-		private void StopDialog_Shown(object sender, EventArgs e) {
+		protected override void Run() {
 			redirector.StopRedir();
 		}
 	}

@@ -1,5 +1,5 @@
 namespace ComManager {
-	partial class CleanupDialog {
+	partial class ProgressDialog {
 		private System.ComponentModel.IContainer components = null;
 
 		protected override void Dispose(bool disposing) {
@@ -19,10 +19,10 @@ namespace ComManager {
 			// 
 			this.messageLabel.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.messageLabel.Name = "messageLabel";
-			this.messageLabel.Text = "Stopping Redirector processes...";
+			this.messageLabel.Text = "";
 			this.messageLabel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 			// 
-			// CleanupDialog
+			// ProgressDialog
 			// 
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
@@ -30,16 +30,16 @@ namespace ComManager {
 			this.ControlBox = false;
 			this.Controls.Add(this.messageLabel);
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
-			this.Name = "CleanupDialog";
+			this.Name = "ProgressDialog";
 			this.ShowInTaskbar = false;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-			this.Text = "Cleanup";
-			this.Shown += new System.EventHandler(this.CleanupDialog_Shown);
+			this.Text = "";
+			this.Shown += new System.EventHandler(this.ProgressDialog_Shown);
 			this.ResumeLayout(false);
 		}
 
 		#endregion
 
-		private System.Windows.Forms.Label messageLabel;
+		protected System.Windows.Forms.Label messageLabel;
 	}
 }
