@@ -352,7 +352,14 @@ namespace ComManager.Tests
             Redirector redirector = StandIns.NewPort("COM5");
             Open();
             redirector.EthernetInterface = "127.0.0.9";
-            Call("NetworkChangedCallback");
+            // NetworkChange raises the event on a worker thread; the controls change on this one.
+            System.Threading.Thread changedOn = null;
+            Get<ToolStripStatusLabel>("statusLabel").TextChanged += (sender, e) => changedOn = System.Threading.Thread.CurrentThread;
+            var worker = new System.Threading.Thread(() => Call("NetworkChangedCallback"));
+            worker.Start();
+            worker.Join();
+            StandIns.WaitFor(() => changedOn != null);
+            Assert.Same(System.Threading.Thread.CurrentThread, changedOn);
             ComboBoxHelper<string> interfaces = Get<ComboBoxHelper<string>>("interfaceComboBoxHelper");
             Assert.Equal(0, interfaces.IndexOf(""));
             Assert.True(interfaces.IndexOf("127.0.0.9") > 0);

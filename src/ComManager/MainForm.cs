@@ -119,8 +119,9 @@ namespace ComManager {
 			// including its first "\n". Since each call adds one line, the log stays near 1000
 			// lines.
 			if (logTextBox.Lines.Length > 1000) {
-				logTextBox.Text = logTextBox.Text.Remove(0,
-					logTextBox.Text.IndexOf("\n", 0) + "\n".Length);
+				logTextBox.Select(0, logTextBox.Text.IndexOf("\n", 0) + "\n".Length);
+				logTextBox.SelectedText = "";
+				logTextBox.Select(logTextBox.TextLength, 0);
 			}
 
 			// A leading "<error>" marker is stripped and the rest is drawn red. The color is reset
@@ -326,6 +327,11 @@ namespace ComManager {
 		#region Event Callbacks
 
 		private void NetworkChangedCallback(object sender, EventArgs e) {
+			// NetworkChange raises the event on a worker thread.
+			if (InvokeRequired) {
+				BeginInvoke(new NetworkAddressChangedEventHandler(NetworkChangedCallback), new object[] { sender, e });
+				return;
+			}
 			log.Debug("NetworkChangedCallback");
 			UpdateStatusLine("Network configuration did change!");
 
@@ -896,7 +902,7 @@ namespace ComManager {
 			if ((e.State & DrawItemState.Selected) == DrawItemState.Selected) {
 				// Outer cornerframe
 				e.Graphics.DrawRectangle(
-					new Pen(Color.White), e.Bounds.X, e.Bounds.Y,
+					Pens.White, e.Bounds.X, e.Bounds.Y,
 					e.Bounds.Width - 1, e.Bounds.Height - 1);
 
 				// Inner focus rectangle
@@ -913,8 +919,9 @@ namespace ComManager {
 				// Outer cornerframe
 				bounds.Width -= 1;
 				bounds.Height -= 1;
-				e.Graphics.DrawRectangle(
-					new Pen(Color.FromArgb(49, 106, 197)), bounds);
+				using (var pen = new Pen(Color.FromArgb(49, 106, 197))) {
+					e.Graphics.DrawRectangle(pen, bounds);
+				}
 
 			}
 			else {
@@ -933,7 +940,8 @@ namespace ComManager {
 			// horizontally at 10 px from the row top.
 			b2.Offset(0, 15 + listBoxImageList.ImageSize.Height);
 			listBoxImageList.Draw(e.Graphics, ((e.Bounds.Width - listBoxImageList.ImageSize.Width) / 2), 10 + e.Bounds.Y, imageIndex);
-			e.Graphics.DrawString(listBox.Items[e.Index].ToString(), e.Font, new SolidBrush(Color.Black), b2, sf);
+			e.Graphics.DrawString(listBox.Items[e.Index].ToString(), e.Font, Brushes.Black, b2, sf);
+			sf.Dispose();
 			e.DrawFocusRectangle();
 		}
 

@@ -272,8 +272,7 @@ namespace ComManager
         }
 
         /// <summary>
-        /// All three deletions share one try block, so if the first throws, for example because the
-        /// key is missing, the com0com parameter keys are left in place.
+        /// A missing key is skipped, so the other keys are still deleted.
         /// </summary>
         public static void Remove(int index)
         {
@@ -281,9 +280,9 @@ namespace ComManager
 
             try
             {
-                Microsoft.Win32.Registry.LocalMachine.DeleteSubKeyTree(string.Format("{0}\\{1}\\CNCB{2}", COM0COM_REG_KEY, REDIRECTOR_REG_SUB_KEY, index));
-                Microsoft.Win32.Registry.LocalMachine.DeleteSubKeyTree(string.Format("{0}\\{1}\\CNCA{2}", COM0COM_REG_KEY, COM0COM_PARA_REG_SUB_KEY, index));
-                Microsoft.Win32.Registry.LocalMachine.DeleteSubKeyTree(string.Format("{0}\\{1}\\CNCB{2}", COM0COM_REG_KEY, COM0COM_PARA_REG_SUB_KEY, index));
+                Microsoft.Win32.Registry.LocalMachine.DeleteSubKeyTree(string.Format("{0}\\{1}\\CNCB{2}", COM0COM_REG_KEY, REDIRECTOR_REG_SUB_KEY, index), false);
+                Microsoft.Win32.Registry.LocalMachine.DeleteSubKeyTree(string.Format("{0}\\{1}\\CNCA{2}", COM0COM_REG_KEY, COM0COM_PARA_REG_SUB_KEY, index), false);
+                Microsoft.Win32.Registry.LocalMachine.DeleteSubKeyTree(string.Format("{0}\\{1}\\CNCB{2}", COM0COM_REG_KEY, COM0COM_PARA_REG_SUB_KEY, index), false);
             }
             catch (Exception ex)
             {
@@ -620,6 +619,9 @@ namespace ComManager
 
         private void ExitHandler(object sender, EventArgs e)
         {
+            // Waits until the last output line has been handled, so none can change the state
+            // after the exit is reported.
+            ((Process)sender).WaitForExit();
             log.Info("Terminated.");
             updateLogHandler(this, "Terminated.");
 

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.Text.RegularExpressions;
 using Microsoft.Win32;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Reflection;
 
 namespace ComManager
@@ -101,6 +102,9 @@ namespace ComManager
             {
                 if (prs.Start())
                 {
+                    // The output is read while setupc runs, so a large output cannot fill the pipe
+                    // buffer and keep setupc from finishing.
+                    Task<string> reading = prs.StandardOutput.ReadToEndAsync();
                     // Pumps UI messages while waiting so the form stays responsive; the call still
                     // blocks until setupc exits.
                     while (!prs.HasExited)
@@ -108,9 +112,7 @@ namespace ComManager
                         Application.DoEvents();
                         Thread.Sleep(100);
                     }
-                    // Output is read only after exit, so a large output that fills the pipe buffer
-                    // could keep the process from finishing.
-                    string output = prs.StandardOutput.ReadToEnd();
+                    string output = reading.Result;
                     int exitCode = prs.ExitCode;
                     // A handler must be set through SetUpdateLogHandler before any command runs,
                     // otherwise this throws and the call ends in Com0ComExecFailed.
@@ -119,7 +121,6 @@ namespace ComManager
                         log.DebugFormat("Exitcode={0}:\n{1}", exitCode, output);
                     else
                         log.Info(output);
-                    prs.Close();
                     if (exitCode == 0)
                         return output;
                 }
@@ -128,6 +129,10 @@ namespace ComManager
             {
                 if (log.IsDebugEnabled)
                     log.Error("Exception:\n", ex);
+            }
+            finally
+            {
+                prs.Close();
             }
             // Reached on a start failure, a nonzero exit code or any exception, so callers see
             // only this one exception type.
