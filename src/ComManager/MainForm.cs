@@ -205,7 +205,7 @@ namespace ComManager {
 					}
 				}
 
-				// Add the the port list
+				// Add to the port menus
 				ToolStripMenuItem newItem;
 				// Each redirector gets five menu entries whose Tag holds the Redirector. The Click
 				// and Paint handlers read the Tag, not the text or the list selection. The menus
@@ -344,7 +344,7 @@ namespace ComManager {
 			// The empty string stands for "Any" and must be re-added after every Clear.
 			interfaceComboBoxHelper.Add("", "Any");
 
-			// Enumerate local interfaces and add the to combo box
+			// Enumerate local interfaces and add them to the combo box
 			foreach (NetworkInterface ifc in NetworkInterface.GetAllNetworkInterfaces()) {
 				if (ifc.NetworkInterfaceType != NetworkInterfaceType.Loopback) {
 					try {

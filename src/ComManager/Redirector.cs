@@ -56,14 +56,14 @@ namespace ComManager
             TELNET_CLIENT
         }
 
-        // モジュールリスト
+        // Redirector list
         static private Dictionary<string, Redirector> redirectorList = new Dictionary<string, Redirector>();
         public static Dictionary<string, Redirector> List { get { return redirectorList; } }
 
-        // ログ delegate 定義
+        // Log delegate
         public delegate void UpdateLog_Delegate(Redirector sender, string text);
 
-        // ステータス変化 delegate 定義
+        // State change delegate
         public delegate void UpdateStatus_Delegate(Redirector sender, Hub4ComState newState);
 
         private int index;
@@ -325,7 +325,7 @@ namespace ComManager
                                       "\\s*CNCB(\\d{{1,3}}) PortName=(\\w+),?.*\n");
             string netwotkFilter = Com0ComController.GetList();
             Regex reg = new Regex(pattern, RegexOptions.Multiline);
-            // マッチした文字列を取得
+            // Get the matches
             MatchCollection matches = reg.Matches(netwotkFilter);
             foreach (Match match in matches)
             {
@@ -557,7 +557,7 @@ namespace ComManager
                 log.Info(e.Data);
                 updateLogHandler(this, e.Data);
 
-                #region 正常系
+                #region Normal flow
                 // The first line matching a successful open of the CNCB port moves the state from
                 // STARTING_HUB4COM to IDLE; ExitHandler depends on this to tell a failed launch
                 // from a normal stop.

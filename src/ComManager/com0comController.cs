@@ -24,7 +24,7 @@ namespace ComManager
 
 
     /// <summary>
-    /// Класс для итерации с com0com
+    /// Interaction with com0com
     /// </summary>
     internal static class Com0ComController
     {
@@ -50,7 +50,7 @@ namespace ComManager
 
 
         /// <summary>
-        /// Определяет путь установки com0com
+        /// Determines the com0com install path
         /// </summary>
         public static string InstallPath
         {
@@ -81,10 +81,10 @@ namespace ComManager
         }
 
         /// <summary>
-        /// Ведение виртуального порта стрингом
+        /// Runs setupc with the given command
         /// </summary>
         /// <param name="cmd"></param>
-        /// <returns>Строка ответа</returns>
+        /// <returns>The output of setupc</returns>
         private static string ExecSetupC(string cmd)
         {
             Process prs = new Process();
