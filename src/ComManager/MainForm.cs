@@ -934,13 +934,13 @@ namespace ComManager {
 
 			// Image goes above, so we need to move text down, so that it fits (this is the same thing windows does to check, if text fits into bounding area... Before drawing something
 			// the measure item event is triggered and the height is set to a large value to make enough room for images
-			var b2 = e.Bounds;
+			var textBounds = e.Bounds;
 			// Text starts 15 + image height below the top, which is the 10 px top margin plus the
 			// image plus the 5 px gap used in listBox_MeasureItem. The image is centered
 			// horizontally at 10 px from the row top.
-			b2.Offset(0, 15 + listBoxImageList.ImageSize.Height);
+			textBounds.Offset(0, 15 + listBoxImageList.ImageSize.Height);
 			listBoxImageList.Draw(e.Graphics, ((e.Bounds.Width - listBoxImageList.ImageSize.Width) / 2), 10 + e.Bounds.Y, imageIndex);
-			e.Graphics.DrawString(listBox.Items[e.Index].ToString(), e.Font, Brushes.Black, b2, sf);
+			e.Graphics.DrawString(listBox.Items[e.Index].ToString(), e.Font, Brushes.Black, textBounds, sf);
 			sf.Dispose();
 			e.DrawFocusRectangle();
 		}

@@ -323,10 +323,10 @@ namespace ComManager
             // stored.
             string pattern = string.Format("\\s*CNCA(\\d{{1,3}}) PortName=(\\w+),?.*\n" +
                                       "\\s*CNCB(\\d{{1,3}}) PortName=(\\w+),?.*\n");
-            string netwotkFilter = Com0ComController.GetList();
+            string com0comList = Com0ComController.GetList();
             Regex reg = new Regex(pattern, RegexOptions.Multiline);
             // Get the matches
-            MatchCollection matches = reg.Matches(netwotkFilter);
+            MatchCollection matches = reg.Matches(com0comList);
             foreach (Match match in matches)
             {
                 int index = Convert.ToInt32(match.Groups[1].Value);
