@@ -321,8 +321,8 @@ namespace ComManager
             // Each match must be a CNCA line directly followed by its CNCB line, one to three
             // digits each. Only the CNCA number becomes the key, and only the CNCA port name is
             // stored.
-            string pattern = string.Format("\\s*CNCA(\\d{{1,3}}) PortName=(\\w+),?.*\n" +
-                                      "\\s*CNCB(\\d{{1,3}}) PortName=(\\w+),?.*\n");
+            string pattern = "\\s*CNCA(\\d{1,3}) PortName=(\\w+),?.*\n" +
+                             "\\s*CNCB(\\d{1,3}) PortName=(\\w+),?.*\n";
             string com0comList = Com0ComController.GetList();
             Regex reg = new Regex(pattern, RegexOptions.Multiline);
             // Get the matches
@@ -330,9 +330,7 @@ namespace ComManager
             foreach (Match match in matches)
             {
                 int index = Convert.ToInt32(match.Groups[1].Value);
-                int indexB = Convert.ToInt32(match.Groups[3].Value);
                 string portNameA = match.Groups[2].Value;
-                string portNameB = match.Groups[4].Value;
                 string key = index.ToString();
                 if (!redirectorList.ContainsKey(key))
                 {
@@ -406,7 +404,7 @@ namespace ComManager
                     }
                     if (rfc2217Enabled)
                     {
-                        hub4com.StartInfo.Arguments += string.Format("--comport=c");
+                        hub4com.StartInfo.Arguments += "--comport=c";
                     }
                     hub4com.StartInfo.Arguments += "\" --add-filters=1:telnet";
                     hub4com.StartInfo.Arguments += " --use-driver=tcp";
@@ -428,7 +426,7 @@ namespace ComManager
                     }
                     if (rfc2217Enabled)
                     {
-                        hub4com.StartInfo.Arguments += string.Format("--comport=s");
+                        hub4com.StartInfo.Arguments += "--comport=s";
                     }
                     hub4com.StartInfo.Arguments += "\" --add-filters=1:telnet";
                     hub4com.StartInfo.Arguments += " --use-driver=tcp";
@@ -546,10 +544,10 @@ namespace ComManager
         /// </summary>
         private void OutputHandler(object sendingProcess, DataReceivedEventArgs e)
         {
-            string reConnect = string.Format("TCP\\([0-9]*\\): Connect\\(.*\\) ...");
-            string reConnected = string.Format("TCP\\([0-9]*\\): Connected");
-            string reDisConnected = string.Format("TCP\\([0-9]*\\): Disconnected");
-            string reClosed = string.Format("TCP\\([0-9]*\\): Close\\(.*\\) - OK");
+            string reConnect = "TCP\\([0-9]*\\): Connect\\(.*\\) ...";
+            string reConnected = "TCP\\([0-9]*\\): Connected";
+            string reDisConnected = "TCP\\([0-9]*\\): Disconnected";
+            string reClosed = "TCP\\([0-9]*\\): Close\\(.*\\) - OK";
 
             // Collect the hub4com output.
             if (!String.IsNullOrEmpty(e.Data))
@@ -573,22 +571,22 @@ namespace ComManager
 
                 // The patterns are unanchored, so they match anywhere in the line; "..." matches
                 // any three characters, not literal dots.
-                if (Regex.Match(e.Data.ToString(), reConnect).Success)
+                if (Regex.Match(e.Data, reConnect).Success)
                 {
                     SetState(Hub4ComState.CONNECTING);
                 }
 
-                if (e.Data.ToString() == "Connected")
+                if (e.Data == "Connected")
                 {
                     SetState(Hub4ComState.CONNECTED);
                 }
 
-                if (Regex.Match(e.Data.ToString(), reConnected).Success)
+                if (Regex.Match(e.Data, reConnected).Success)
                 {
                     SetState(Hub4ComState.CONNECTED);
                 }
 
-                if (Regex.Match(e.Data.ToString(), reDisConnected).Success)
+                if (Regex.Match(e.Data, reDisConnected).Success)
                 {
                     SetState(Hub4ComState.IDLE);
                 }
@@ -598,7 +596,7 @@ namespace ComManager
                     SetState(Hub4ComState.IDLE);
                 }
 
-                if (Regex.Match(e.Data.ToString(), reClosed).Success)
+                if (Regex.Match(e.Data, reClosed).Success)
                 {
                     SetState(Hub4ComState.IDLE);
                 }

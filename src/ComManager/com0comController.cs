@@ -199,7 +199,7 @@ namespace ComManager
         public static void Remove(int index)
         {
             string input = string.Format("remove {0}", index);
-            string s = ExecSetupC(input);
+            ExecSetupC(input);
         }
         
     }
