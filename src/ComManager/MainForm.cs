@@ -298,7 +298,7 @@ namespace ComManager {
 		/// the list is not empty.
 		/// </summary>
 		private void SynchTabView() {
-			var selectedRedirector = (Redirector)listBox.SelectedItem;
+			var selectedRedirector = SelectedRedirector;
 			UpdateRedirectorStatus(selectedRedirector, selectedRedirector.State);
 			comPortToolStripLabel.Text = selectedRedirector.PortNameA;
 
@@ -390,7 +390,7 @@ namespace ComManager {
 			Boolean enable;
 			
 			// update the display tab
-			var selectedRedirector = (Redirector)listBox.SelectedItem;
+			var selectedRedirector = SelectedRedirector;
 			if (selectedRedirector.Equals(sender)) {
 				try {
 					redirectorStatusLabel.Text = stateLookupTable[newState];
@@ -455,7 +455,7 @@ namespace ComManager {
 			}
 
 			// Log lines from redirectors that are not selected are not appended.
-			var selectedRedirector = (Redirector)listBox.SelectedItem;
+			var selectedRedirector = SelectedRedirector;
 			if (selectedRedirector.Equals(sender)) {
 				AppendToLog(text);
 			}
@@ -519,7 +519,7 @@ namespace ComManager {
 				return;
 			}
 			// RemovePortDialog takes redirector Index values, not port names.
-			portList.Add(((Redirector)listBox.SelectedItem).Index);
+			portList.Add(SelectedRedirector.Index);
 
 			UpdateStatusLine(string.Format("Removing port {0}...", listBox.SelectedItem.ToString()), true);
 			var removePortDialog = new RemovePortDialog(portList.ToArray());
@@ -650,7 +650,7 @@ namespace ComManager {
 		}
 
 		private void applyButton_Click(object sender, EventArgs e) {
-			var activeRedirector = (Redirector)listBox.SelectedItem;
+			var activeRedirector = SelectedRedirector;
 
 			activeRedirector.EthernetInterface = interfaceComboBoxHelper.Selected;
 			activeRedirector.IpAddress = ipAddressTextBox.Text;
@@ -677,7 +677,7 @@ namespace ComManager {
 		/// another port can therefore save that port's autoStart again.
 		/// </summary>
 		private void autoStartCheckBox_CheckedChanged(object sender, EventArgs e) {
-			var activeRedirector = (Redirector)listBox.SelectedItem;
+			var activeRedirector = SelectedRedirector;
 
 			activeRedirector.autoStart = autoStartCheckBox.Checked;
 			activeRedirector.SaveSettings();
@@ -686,7 +686,7 @@ namespace ComManager {
 		}
 
 		private void startButton_Click(object sender, EventArgs e) {
-			var activeRedirector = (Redirector)listBox.SelectedItem;
+			var activeRedirector = SelectedRedirector;
 			activeRedirector.Start(UpdateRedirectorStatus, UpdateRedirectorLog);
 			UpdateStatusLine(string.Format("Redirector {0} started...", activeRedirector.ToString()));
 		}
@@ -701,7 +701,7 @@ namespace ComManager {
 		}
 
 		private void stopButton_Click(object sender, EventArgs e) {
-			var activeRedirector = (Redirector)listBox.SelectedItem;
+			var activeRedirector = SelectedRedirector;
 			// A redirector in CONNECTING is stopped through the modal StopDialog. The dialog is
 			// kept in stopDialogForm so UpdateRedirectorStatus can close it. The field is set back
 			// to null so later callbacks never reach a disposed form.
